@@ -7,7 +7,7 @@ using UnityEngine;
 public class crash : MonoBehaviour {
 
     /// <summary>
-    /// Static, so the flag outlives a scene load; in this class only the restart button clears it.
+    /// Static, so the flag outlives a scene load; the restart, menu and exit buttons clear it.
     /// </summary>
     [System.NonSerialized]
 	public static bool dead ;
@@ -93,6 +93,9 @@ public class crash : MonoBehaviour {
 				GetComponent<AudioSource>().clip= ButtonClcik;
 				GetComponent<AudioSource>().Play();
 				
+				//Set Dead To False
+				dead = false ;
+				
 				//Set The Game Time
 				Time.timeScale =1;
 				
@@ -106,6 +109,9 @@ public class crash : MonoBehaviour {
 				//Play Button Click Audio Here
 				GetComponent<AudioSource>().clip= ButtonClcik;
 				GetComponent<AudioSource>().Play();
+				
+				//Set Dead To False
+				dead = false ;
 				
 				//Set The Game Time
 				Time.timeScale =1;

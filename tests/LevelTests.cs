@@ -180,14 +180,17 @@ public class LevelTests : Play {
 		Engine.Step(0.02f);
 		Assert.Contains("[url] http://www.moregames.example/", output.ToString());
 		Assert.True(vehicle.CrashDeisgn.activeSelf);
-		Engine.Click(560, 500);
-		Engine.Step(0.02f);
-		Assert.Equal("levelMenu", Application.loadedLevelName);
-		Load("Level");
-		crash.dead = true;
-		Engine.Click(420, 500);
-		Engine.Step(0.02f);
-		Assert.Equal("AnaMenu", Application.loadedLevelName);
+		foreach (var (x, scene) in new[] { (560, "levelMenu"), (420, "AnaMenu") }) {
+			crash.dead = true;
+			Engine.Click(x, 500);
+			Engine.Step(0.02f);
+			Assert.Equal(scene, Application.loadedLevelName);
+			// The next level opens without the crash screen.
+			Load("Level");
+			Engine.Step(0.02f);
+			Assert.False(vehicle.CrashDeisgn.activeSelf);
+			Assert.Equal(1, Time.timeScale);
+		}
 		Assert.Equal(3, output.ToString().Split("[sound] ButtonClick").Length - 1);
 	}
 
