@@ -89,13 +89,13 @@ public class zaman : MonoBehaviour {
 	// The cast truncates toward zero. With startTime 60 and 12.7 s elapsed this gives 47. Puan
 	// first goes below 0 after 61 s.
 	Puan = (int)(startTime - Time.timeSinceLevelLoad);
-	TimeString.text = Puan.ToString();
 
 if(Puan < 0 )
 {
 Puan = 0;
 TimeIsUp();
 }
+	TimeString.text = Puan.ToString();
 	
     } //End of OnGUI
 	

@@ -122,6 +122,7 @@ public class LevelTests : Play {
 		Assert.False(crash.dead);
 		Engine.Step(1);
 		Assert.True(crash.dead);
+		Assert.Equal("0", timer.TimeString.text);
 	}
 
 	[Fact]
