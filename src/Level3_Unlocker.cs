@@ -33,9 +33,7 @@ public	GameObject MissionComp ;
 	//Call On GUI Method
 	public virtual  void  OnGUI (){
 		
-		bool ture  = true ;
-		
-		if(AtesSondur.CarFinished == ture){
+		if(AtesSondur.CarFinished){
 
 			//Set The Mission Complete Panel To True
 			MissionComp.SetActive(true);

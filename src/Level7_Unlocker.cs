@@ -33,10 +33,7 @@ public class Level7_Unlocker : MonoBehaviour {
 	}
 	
 	public void  OnGUI (){
-	bool x ;
-	
-		x = true;
-		if (AtesSondur.CarFinished == x)
+		if (AtesSondur.CarFinished)
 		{
 			MissionComp.SetActive(true);
 			Screen.lockCursor = false;
