@@ -37,9 +37,6 @@ public class crash : MonoBehaviour {
 	
 	//Using OnGUI Method To Create Interface
 	public virtual  void  OnGUI (){
-		// Always true, so the inner test repeats the outer one.
-		bool ure  = true ;
-		
 		//Choose The GUI interface For the label and the button
 		GUI.skin= SkinCrash;
 		
@@ -48,7 +45,6 @@ public class crash : MonoBehaviour {
 		if(dead==true){				
 			CrashDeisgn.SetActive(true);			
 				//Pause The Game Time Sample. Slower Down
-				if(dead==ure)
 				Time.timeScale =0;
 			//Play Button
 			if(GUI.Button( new Rect (Screen.width/1.65f,Screen.height/1.6f,Screen.width - Screen.width/1.13f,Screen.height/6),"")){
