@@ -13,11 +13,11 @@ public	Transform player ;
 
 	// Update is called once per frame
 	public virtual  void  Update (){
-		Vector3 direcrion=targetPoint - player.position ;
+		Vector3 direction=targetPoint - player.position ;
 		// Ignore height so the arrow turns only around the vertical axis.
-		direcrion.y = 0; 
+		direction.y = 0; 
 		
-		transform.rotation= Quaternion.LookRotation(direcrion.normalized );
+		transform.rotation= Quaternion.LookRotation(direction.normalized );
 			
 		}
 }
