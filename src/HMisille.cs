@@ -68,7 +68,7 @@ public class HMisille : MonoBehaviour {
 		if (theCollision.gameObject.name == "Sail")
 		{
 		SmokePrefab.emissionRate = 0;
-		Destroy(missileMod.gameObject );
+		Destroy(missileMod);
 				yield return new WaitForSeconds(5);
 			
 			Destroy(gameObject);

@@ -76,8 +76,6 @@ namespace UnityEngine {
 			Engine.scene.Add(this);
 		}
 
-		public GameObject gameObject => this;
-
 		public Transform transform => GetComponent<Transform>();
 
 		public void SetActive (bool value) {
